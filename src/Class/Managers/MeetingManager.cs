@@ -70,7 +70,7 @@ namespace PhoenixDLL.Class.Managers {
 
         public void Delete() {
             // The ID is an int, so plain concatenation cannot inject text into this query.
-            String sQuery = "DELETE * FROM RendezVous WHERE id_RendezVous = " + IDMeeting;
+            String sQuery = "DELETE * FROM RendezVous WHERE id_Rdv = " + IDMeeting;
             SqlManager.ExecuteNonQuery(sQuery);
         }
 

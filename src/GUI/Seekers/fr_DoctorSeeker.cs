@@ -175,7 +175,7 @@ namespace PhoenixDLL.GUI.Seekers
 		protected override void RefreshDGV()
 		{
 			// In Contains mode a refresh does nothing until Enter is pressed.
-			if(SearchOption == Root.SearchOption.Exact)
+			if(SearchOption == Root.SearchOption.BeginsWith)
 				ProcessSeek();
 		}
 

@@ -179,8 +179,8 @@ namespace PhoenixDLL.GUI.Seekers
         protected override void ExecuteAdd()
         {
             fr_PatientManager frPM = new fr_PatientManager();
-            // Add and Delete both start from a new, empty PatientManager, not from the selected
-            // row.
+            // Add starts from a new, empty PatientManager; Delete from the patient of the
+            // selected row.
             frPM.Use = Use.Add;
             frPM.Manager = new PhoenixDLL.Class.Managers.PatientManager();
             // Keeps the manager form's default width and sets its height to 600.
@@ -198,7 +198,7 @@ namespace PhoenixDLL.GUI.Seekers
         {
             fr_PatientManager frPM = new fr_PatientManager();
             frPM.Use = Use.Delete;
-            frPM.Manager = new PhoenixDLL.Class.Managers.PatientManager();
+            frPM.Manager = PhoenixDLL.Class.Managers.PatientManager.Create((int)dgv_Results.SelectedRows[0].Cells["id_Patient"].Value);
             frPM.Size = new System.Drawing.Size(frPM.Size.Width, 600);
 
             DialogResult res = frPM.ShowDialog();

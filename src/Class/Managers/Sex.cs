@@ -1,0 +1,8 @@
+namespace PhoenixDLL.Class.Managers
+{
+    public enum Sex
+    {
+        Femme,
+        Homme
+    }
+}
