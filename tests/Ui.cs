@@ -78,6 +78,19 @@ namespace PhoenixDLL.Tests
             throw new MissingFieldException(_Name);
         }
 
+        /// <summary>
+        /// Calls a form's event handler, as its control would on a key or a double-click.
+        /// </summary>
+        public static void Call(object _Form, string _Method, params object[] _Args)
+        {
+            for (Type t = _Form.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo method = t.GetMethod(_Method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (method != null) { method.Invoke(_Form, _Args); return; }
+            }
+            throw new MissingMethodException(_Method);
+        }
+
         public static void Click(object _Form, string _Item)
         {
             object item = Get<object>(_Form, _Item);
