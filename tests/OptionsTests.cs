@@ -50,6 +50,7 @@ namespace PhoenixDLL.Tests
             Assert.Equal(10, again.HeaderTextFont.Size);
             Assert.Equal(options.Path, again.Path);
             again.DeckPosition = DeckPosition.Bas;
+            again.HeaderTextFont = new Font("Times New Roman", 12);
             again.Dispose();
         }
 

@@ -31,15 +31,22 @@ namespace Utils.Misc
             get
             {
                 using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KEY))
-                    return (string)key.GetValue(VALUE, ApplicationPath.CommandPath + "\\Options.srz");
+                    return (string)key.GetValue(VALUE, DefaultOption);
             }
         }
 
+        /// <summary>
+        /// Sets the value to Options.srz beside the program.
+        /// </summary>
         public static void ProcessRegistry()
         {
-            string path = Option;
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KEY))
-                key.SetValue(VALUE, path);
+                key.SetValue(VALUE, DefaultOption);
+        }
+
+        private static string DefaultOption
+        {
+            get { return ApplicationPath.CommandPath + "\\Options.srz"; }
         }
     }
 
