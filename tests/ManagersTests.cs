@@ -67,6 +67,7 @@ namespace PhoenixDLL.Tests
             DoctorManager doctor = new DoctorManager();
             doctor.Nom = name;
             doctor.Add();
+            new ReputationManager(0, name).Add();
             EditorService service = new EditorService();
 
             MeetingManager meeting = new MeetingManager();

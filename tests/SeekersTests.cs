@@ -188,12 +188,14 @@ namespace PhoenixDLL.Tests
         public void Reputation_seeker_lists_adds_and_chooses()
         {
             string label = Ui.Unique("R");
+            ReputationManager listed = new ReputationManager(0, Ui.Unique("R"));
+            listed.Add();
             fr_ReputationSeeker form = new fr_ReputationSeeker();
             Ui.When<fr_ReputationSeeker>(f =>
             {
                 ComboBox combo = Ui.Get<ComboBox>(f, "cb_Reput");
                 int count = combo.Items.Count;
-                Assert.True(count > 0 || ReputationManager.Create(1).Empty);
+                Assert.Contains(combo.Items.Cast<DataRowView>(), r => (string)r["Label"] == listed.Label);
                 Ui.When<fr_ReputationManager>(m =>
                 {
                     m.Manager.Label = label;
