@@ -120,16 +120,11 @@ namespace Utils.DataBase
         }
     }
 
+    /// <summary>
+    /// Bound by its position in the call, as OLE DB does: its name and type are not needed.
+    /// </summary>
     public class OleDbSqlParameter
     {
-        public OleDbSqlParameter(string _Name, OleDbType _Type)
-        {
-            Name = _Name;
-            Type = _Type;
-        }
-
-        public string Name { get; private set; }
-        public OleDbType Type { get; private set; }
         public object Value { get; set; }
     }
 
@@ -137,7 +132,7 @@ namespace Utils.DataBase
     {
         public OleDbSqlParameter Add(string _Name, OleDbType _Type)
         {
-            OleDbSqlParameter p = new OleDbSqlParameter(_Name, _Type);
+            OleDbSqlParameter p = new OleDbSqlParameter();
             base.Add(p);
             return p;
         }
