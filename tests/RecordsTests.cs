@@ -64,6 +64,7 @@ namespace PhoenixDLL.Tests
             loaded.MedecinTraitant = doctor;
             loaded.Reputation = reputation;
             loaded.Mutuelle = MutuelleManager.Create(2);
+            loaded.Honoraire = 45;
             loaded.Update();
 
             PatientManager updated = PatientManager.Create(patient.IDPatient);
@@ -72,6 +73,12 @@ namespace PhoenixDLL.Tests
             Assert.Equal(reputation.Label, updated.Reputation.Label);
             Assert.Equal(2, updated.Mutuelle.ID);
             Assert.Null(updated.Homeopathe);
+
+            updated.UpdateDebt(30);
+            new PatientManager(updated).Update();
+            PatientManager copied = PatientManager.Create(patient.IDPatient);
+            Assert.Equal(30, copied.Debt);
+            Assert.Equal(45, copied.Honoraire);
 
             updated.Delete();
             Assert.True(PatientManager.Create(patient.IDPatient).Empty);

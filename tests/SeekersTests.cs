@@ -100,6 +100,17 @@ namespace PhoenixDLL.Tests
             });
             Assert.Equal(DialogResult.OK, form.ShowDialog());
             Assert.Equal(patient.IDPatient, form.SelectedItem.IDPatient);
+
+            new OleDbSql(Options.Instance.Path).ExecuteNonQuery("UPDATE Patient SET DateNaissance = CURDATE() WHERE id_Patient = " + patient.IDPatient);
+            form = new fr_PatientSeeker();
+            Ui.When<fr_PatientSeeker>(f =>
+            {
+                f.tb_Name.Text = name;
+                WaitForRows(f, 1);
+                Ui.Answer("OK");
+                Ui.Call(f, "Dgv_DoubleClick", f.dgv_Results, EventArgs.Empty);
+            });
+            Assert.Equal(DialogResult.Cancel, form.ShowDialog());
         }
 
         [Fact]
@@ -120,6 +131,10 @@ namespace PhoenixDLL.Tests
                 Ui.Click(f, "tsMenu_Add");
                 WaitForRows(f, 1);
 
+                f.dgv_Results.ClearSelection();
+                System.Drawing.Rectangle row = f.dgv_Results.GetRowDisplayRectangle(0, false);
+                Ui.Call(f, "DGV_MouseDown", f.dgv_Results, new MouseEventArgs(MouseButtons.Right, 1, row.X + 5, row.Y + 5, 0));
+                Assert.True(f.dgv_Results.Rows[0].Selected);
                 int id = (int)f.dgv_Results.Rows[0].Cells["id_Patient"].Value;
                 Ui.When<fr_PatientManager>(m =>
                 {
@@ -153,6 +168,20 @@ namespace PhoenixDLL.Tests
             Assert.Equal(medic.ID, form.SelectedItem.ID);
             Assert.Equal(name + "A", form.SelectedItem.Nom);
             Assert.True(form.SelectedItem.IsMedecin);
+
+            form = new fr_DoctorSeeker();
+            Ui.When<fr_DoctorSeeker>(f =>
+            {
+                Ui.Click(f, "tsmi_Contains");
+                Ui.Get<TextBox>(f, "tb_Nom").Text = name.Substring(1);
+                Ui.Call(f, "KeyUp_TextBoxes", f, Enter);
+                WaitForRows(f, 2);
+                Ui.Get<RadioButton>(f, "rb_Homeopath").Checked = true;
+                WaitForRows(f, 1);
+                Ui.Call(f, "Dgv_DoubleClick", f.dgv_Results, EventArgs.Empty);
+            });
+            Assert.Equal(DialogResult.OK, form.ShowDialog());
+            Assert.Equal(name + "B", form.SelectedItem.Nom);
 
             form = new fr_DoctorSeeker();
             Ui.When<fr_DoctorSeeker>(f => f.btn_NoneDoctor.PerformClick());

@@ -745,10 +745,17 @@ namespace PhoenixDLL.Class
                 Cmd.CommandType = CommandType.StoredProcedure ;
                 OleDbDataAdapter Ad = new OleDbDataAdapter(Cmd);
                 Con.Open();
-                // The cast requires the query to return a 32-bit integer. If ExecuteScalar throws,
-                // Close is never reached and the connection stays open.
-                int Result = (int) Cmd.ExecuteScalar();
-                Con.Close();
+                // The cast requires the query to return a 32-bit integer. The connection is closed
+                // even if ExecuteScalar or the cast throws.
+                int Result ;
+                try
+                {
+                    Result = (int) Cmd.ExecuteScalar();
+                }
+                finally
+                {
+                    Con.Close();
+                }
                 return Result ;
             }
             catch (Exception )
@@ -794,8 +801,14 @@ namespace PhoenixDLL.Class
                     Cmd.CommandType = CommandType.StoredProcedure ;
                     OleDbDataAdapter Ad = new OleDbDataAdapter(Cmd);
                     Con.Open();
-                    Cmd.ExecuteNonQuery();
-                    Con.Close();
+                    try
+                    {
+                        Cmd.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        Con.Close();
+                    }
                     return ;
                 }
             }

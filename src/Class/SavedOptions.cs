@@ -93,33 +93,39 @@ namespace PhoenixDLL.Class
         public void Undo()
         {
             Options.Instance.IsEventable = false;
-            Options.Instance.DaysBackColor = this.vDaysBackColor;
-            Options.Instance.DaysBorderColor = this.vDaysBorderColor;
-            Options.Instance.DaysNonInMonthColor = this.vDaysNonInMonthColor;
-            Options.Instance.DaysTextColor = this.vDaysTextColor;
-            Options.Instance.DaysTextFont = this.vDaysTextFont;
-            Options.Instance.FirstMeetingFadeColor = this.vFirstMeetingFadeColor;
-            Options.Instance.FontPrescriptionHeader = this.vFontPrescriptionHeader;
-            Options.Instance.HeaderBackColor = this.vHeaderBackColor;
-            Options.Instance.HeaderDayBackColor = this.vHeaderDayBackColor;
-            Options.Instance.HeaderDayTextColor = this.vHeaderDayTextColor;
-            Options.Instance.HeaderDayTextFont = this.vHeaderDayTextFont;
-            Options.Instance.HeaderTextColor = this.vHeaderTextColor;
-            Options.Instance.HeaderTextFont = this.vHeaderTextFont;
-            Options.Instance.IsFirstInstance = this.vIsFirstInstance;
-            Options.Instance.MeetingTextColor = this.vMeetingTextColor;
-            Options.Instance.MeetingTextFont = this.vMeetingTextFont;
-            Options.Instance.NonMeetingBackColor = this.vNonMeetingBackColor;
-            Options.Instance.PataMenu = this.vPataMenu;
-            // The Path setter throws if the saved file no longer exists, which stops the restore
-            // here and leaves IsEventable false.
-            Options.Instance.Path = this.vPath;
-            Options.Instance.PegaMenu = this.vPegaMenu;
-            Options.Instance.PrinterSettingsPrescritions = this.vPrinterSettingsPrescritions;
-            Options.Instance.PrintPrescriptionHeader = this.vPrintPrescriptionHeader;
-            Options.Instance.SecondMeetingFadeColor = this.vSecondMeetingFadeColor;
-            Options.Instance.TodayBackColor = this.vTodayBackColor;
-            Options.Instance.IsEventable = true;
+            try
+            {
+                Options.Instance.DaysBackColor = this.vDaysBackColor;
+                Options.Instance.DaysBorderColor = this.vDaysBorderColor;
+                Options.Instance.DaysNonInMonthColor = this.vDaysNonInMonthColor;
+                Options.Instance.DaysTextColor = this.vDaysTextColor;
+                Options.Instance.DaysTextFont = this.vDaysTextFont;
+                Options.Instance.FirstMeetingFadeColor = this.vFirstMeetingFadeColor;
+                Options.Instance.FontPrescriptionHeader = this.vFontPrescriptionHeader;
+                Options.Instance.HeaderBackColor = this.vHeaderBackColor;
+                Options.Instance.HeaderDayBackColor = this.vHeaderDayBackColor;
+                Options.Instance.HeaderDayTextColor = this.vHeaderDayTextColor;
+                Options.Instance.HeaderDayTextFont = this.vHeaderDayTextFont;
+                Options.Instance.HeaderTextColor = this.vHeaderTextColor;
+                Options.Instance.HeaderTextFont = this.vHeaderTextFont;
+                Options.Instance.IsFirstInstance = this.vIsFirstInstance;
+                Options.Instance.MeetingTextColor = this.vMeetingTextColor;
+                Options.Instance.MeetingTextFont = this.vMeetingTextFont;
+                Options.Instance.NonMeetingBackColor = this.vNonMeetingBackColor;
+                Options.Instance.PataMenu = this.vPataMenu;
+                // The Path setter throws if the saved file no longer exists, which stops the restore
+                // here; the finally block still turns events back on.
+                Options.Instance.Path = this.vPath;
+                Options.Instance.PegaMenu = this.vPegaMenu;
+                Options.Instance.PrinterSettingsPrescritions = this.vPrinterSettingsPrescritions;
+                Options.Instance.PrintPrescriptionHeader = this.vPrintPrescriptionHeader;
+                Options.Instance.SecondMeetingFadeColor = this.vSecondMeetingFadeColor;
+                Options.Instance.TodayBackColor = this.vTodayBackColor;
+            }
+            finally
+            {
+                Options.Instance.IsEventable = true;
+            }
         }
     }
 }

@@ -20,6 +20,7 @@ namespace PhoenixDLL.Editors {
                 fr_DoctorSeeker p = new fr_DoctorSeeker();
                 if(p.ShowDialog() == DialogResult.OK)
                     value = p.SelectedItem;
+                p.Dispose();
             }
             return value;
         }

@@ -34,6 +34,7 @@ namespace PhoenixDLL.Editors {
                         // choice dm is null and ToString throws.
                         dm = p.SelectedItem;
                     }
+                    p.Dispose();
                 }
             }
             // On cancel, or without an editor service, the incoming value is returned unchanged so

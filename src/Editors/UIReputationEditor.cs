@@ -20,6 +20,7 @@ namespace PhoenixDLL.Editors {
                 fr_ReputationSeeker p = new fr_ReputationSeeker();
                 if(p.ShowDialog() == DialogResult.OK)
                     value = p.SelectedItem;
+                p.Dispose();
             }
             return value;
         }

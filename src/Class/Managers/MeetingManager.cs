@@ -90,6 +90,7 @@ namespace PhoenixDLL.Class.Managers {
             }
                             
             MeetingManager manager = new MeetingManager();
+            manager.vEmpty = false;
 
             //Informations du RDV:
             manager.IDMeeting = (int)vDSet.Tables[0].Rows[0]["id_Rdv"];

@@ -6,6 +6,7 @@ using Utils.Logs;
 using System.Data.OleDb;
 using System.ComponentModel;
 using System.Drawing.Design;
+using System.Globalization;
 using PhoenixDLL.Editors;
 using PhoenixDLL.Class.Interface;
 
@@ -71,8 +72,7 @@ namespace PhoenixDLL.Class.Managers
         }
 
         /// <summary>
-        /// Copies the fields through the Manager setter, so the same rules and omissions apply as
-        /// in that setter.
+        /// Copies the fields through the Manager setter, so the same rules apply as in that setter.
         /// </summary>
         public PatientManager(PatientManager _value)
         {
@@ -416,8 +416,10 @@ namespace PhoenixDLL.Class.Managers
             get { return this; }
             set
             {
-                // Debt, Honoraire and Empty are not in this list. They keep this instance's
-                // values, and copying never triggers the debt confirmation box.
+                // Empty is not in this list and keeps this instance's value. The debt is copied
+                // through its field, so copying never triggers the debt confirmation box.
+                vDette = value.vDette;
+                Honoraire = value.Honoraire;
                 Address = value.Address;
                 City = value.City;
                 DateInscription = value.DateInscription;
@@ -766,9 +768,9 @@ namespace PhoenixDLL.Class.Managers
                 // holds the new total. For example, a debt of 40 with _Sum = 15 becomes 55 in
                 // memory first.
                 vDette += _Sum;
-                // vDette is a float concatenated into the SQL text, so its string form depends on
-                // the current culture's formatting.
-                SqlManager.ExecuteNonQuery("UPDATE Patient SET dette_Patient = " + vDette +
+                // vDette is a float concatenated into the SQL text, in the invariant culture so
+                // that a fraction keeps its decimal point.
+                SqlManager.ExecuteNonQuery("UPDATE Patient SET dette_Patient = " + vDette.ToString(CultureInfo.InvariantCulture) +
                     " WHERE id_Patient = " + IDPatient);
             }
             else
@@ -786,7 +788,7 @@ namespace PhoenixDLL.Class.Managers
                 // Replaces the debt rather than adding to it, and bypasses the Debt setter's
                 // confirmation.
                 vDette = _Sum;
-                SqlManager.ExecuteNonQuery("UPDATE Patient SET dette_Patient = " + vDette +
+                SqlManager.ExecuteNonQuery("UPDATE Patient SET dette_Patient = " + vDette.ToString(CultureInfo.InvariantCulture) +
                     " WHERE id_Patient = " + IDPatient);
             }
             else
@@ -802,8 +804,8 @@ namespace PhoenixDLL.Class.Managers
         {
             // Duplicate check on family name plus first name, both compared in upper case. Double
             // quotes inside the names are doubled so the string literal stays closed.
-            string sql = "SELECT COUNT(*) FROM Patient WHERE UCASE(Nom) LIKE \"" +
-                FamillyName.ToUpper().Replace("\"", "\"\"") + "\" AND UCASE(Prenom) LIKE \"" + Surname.ToUpper().Replace("\"", "\"\"") + "\"";
+            string sql = "SELECT COUNT(*) FROM Patient WHERE UCASE(Nom) = \"" +
+                FamillyName.ToUpper().Replace("\"", "\"\"") + "\" AND UCASE(Prenom) = \"" + Surname.ToUpper().Replace("\"", "\"\"") + "\"";
             int count = (int)SqlManager.ExecuteScalar(sql);
 
             // The user may still insert a homonym. Answering No returns without inserting, and

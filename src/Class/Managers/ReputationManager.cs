@@ -54,7 +54,7 @@ namespace PhoenixDLL.Class.Managers
             // Case-insensitive check for an existing label; doubled quotes keep a label containing
             // " inside the SQL literal. A match only triggers a warning, and duplicates are
             // allowed if the user confirms.
-            string Cmd = @"SELECT COUNT(*) FROM Reputation WHERE UCASE(Label) LIKE """ + Label.ToUpper().Replace("\"", "\"\"") + @"""" ;
+            string Cmd = @"SELECT COUNT(*) FROM Reputation WHERE UCASE(Label) = """ + Label.ToUpper().Replace("\"", "\"\"") + @"""" ;
             int Count = (int) SqlManager.ExecuteScalar(Cmd);
             if (Count >0 )
             {

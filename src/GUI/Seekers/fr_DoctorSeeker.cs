@@ -46,6 +46,7 @@ namespace PhoenixDLL.GUI.Seekers
 			if (th_Seeker != null && th_Seeker.IsAlive == false)
 			{
 				elThreadDoctor = new ThreadDoctor(tb_Nom.Text, tb_Prenom.Text, rb_Medic.Checked, rb_Homeopath.Checked, this);
+				elThreadDoctor.SearchOption = this.SearchOption;
 				th_Seeker = new Thread(elThreadDoctor.ProcessOnName);
 				th_Seeker.Name = "DataBase Thread";
 				th_Seeker.Start();
@@ -55,6 +56,7 @@ namespace PhoenixDLL.GUI.Seekers
 			if(th_Seeker != null)
 				th_Seeker.Abort();
 			elThreadDoctor = new ThreadDoctor(tb_Nom.Text, tb_Prenom.Text, rb_Medic.Checked, rb_Homeopath.Checked, this);
+			elThreadDoctor.SearchOption = this.SearchOption;
 			th_Seeker = new Thread(elThreadDoctor.ProcessOnName);
 			th_Seeker.Name = "DataBase Thread";
 			th_Seeker.Start();

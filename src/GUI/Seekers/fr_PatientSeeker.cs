@@ -87,8 +87,8 @@ namespace PhoenixDLL.GUI.Seekers
 
             if (dgv_Results.SelectedRows.Count == 0) return;
 
-            // Set before the copy, so the form still closes with OK when a cell read throws; the
-            // caller then gets a partly filled SelectedItem.
+            // Set before the copy; when a cell read throws, the catch turns it to Cancel so the
+            // caller does not use a partly filled SelectedItem.
             DialogResult = DialogResult.OK;
 
             try
@@ -173,6 +173,7 @@ namespace PhoenixDLL.GUI.Seekers
             {
                 MessageBox.Show("Impossible de remplir les informations sur le patient.\r\n(" + ex.Message + ")", "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Log.Instance.Write(ex.Message, this, LogType.Error);
+                DialogResult = DialogResult.Cancel;
             }
         }
 

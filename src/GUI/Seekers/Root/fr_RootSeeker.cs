@@ -62,9 +62,10 @@ namespace PhoenixDLL.GUI.Seekers.Root
                 // selection as it was.
                 if (hit.RowIndex > -1)
                 {
-                    // Clears the row that is selected now; MultiSelect is off, so this assumes
-                    // exactly one selected row before the right-click.
-                    dgv_Results.SelectedRows[0].Selected = false;
+                    // Clears the row that is selected now, if any; MultiSelect is off, so there is
+                    // at most one.
+                    if (dgv_Results.SelectedRows.Count > 0)
+                        dgv_Results.SelectedRows[0].Selected = false;
                     // The right-clicked row becomes the selection before the context menu opens,
                     // so Add or Delete acts on the row under the cursor.
                     dgv_Results.Rows[hit.RowIndex].Selected = true;
