@@ -41,13 +41,13 @@ namespace PhoenixDLL.GUI.Seekers
 		{
 			this.tsPB_ProgressBar.Style = ProgressBarStyle.Marquee;
 
-			ThreadDoctor elThreadDoctor;
+			ThreadDoctor thDoctor;
 
 			if (th_Seeker != null && th_Seeker.IsAlive == false)
 			{
-				elThreadDoctor = new ThreadDoctor(tb_Nom.Text, tb_Prenom.Text, rb_Medic.Checked, rb_Homeopath.Checked, this);
-				elThreadDoctor.SearchOption = this.SearchOption;
-				th_Seeker = new Thread(elThreadDoctor.ProcessOnName);
+				thDoctor = new ThreadDoctor(tb_Nom.Text, tb_Prenom.Text, rb_Medic.Checked, rb_Homeopath.Checked, this);
+				thDoctor.SearchOption = this.SearchOption;
+				th_Seeker = new Thread(thDoctor.ProcessOnName);
 				th_Seeker.Name = "DataBase Thread";
 				th_Seeker.Start();
 				return;
@@ -55,9 +55,9 @@ namespace PhoenixDLL.GUI.Seekers
 			
 			if(th_Seeker != null)
 				th_Seeker.Abort();
-			elThreadDoctor = new ThreadDoctor(tb_Nom.Text, tb_Prenom.Text, rb_Medic.Checked, rb_Homeopath.Checked, this);
-			elThreadDoctor.SearchOption = this.SearchOption;
-			th_Seeker = new Thread(elThreadDoctor.ProcessOnName);
+			thDoctor = new ThreadDoctor(tb_Nom.Text, tb_Prenom.Text, rb_Medic.Checked, rb_Homeopath.Checked, this);
+			thDoctor.SearchOption = this.SearchOption;
+			th_Seeker = new Thread(thDoctor.ProcessOnName);
 			th_Seeker.Name = "DataBase Thread";
 			th_Seeker.Start();
 		}
@@ -185,15 +185,15 @@ namespace PhoenixDLL.GUI.Seekers
 		{
 			this.tsPB_ProgressBar.Style = ProgressBarStyle.Marquee;
 
-			ThreadDoctor elThreadDoctor;
+			ThreadDoctor thDoctor;
 
 			// Only one search thread is kept. A finished one is replaced directly, and a running
 			// one is aborted before the new search starts, so two searches never run together.
 			if (th_Seeker != null && th_Seeker.IsAlive == false)
 			{
-				elThreadDoctor = new ThreadDoctor(tb_Nom.Text, tb_Prenom.Text, rb_Medic.Checked, rb_Homeopath.Checked, this);
-				elThreadDoctor.SearchOption = this.SearchOption;
-				th_Seeker = new Thread(elThreadDoctor.ProcessOnName);
+				thDoctor = new ThreadDoctor(tb_Nom.Text, tb_Prenom.Text, rb_Medic.Checked, rb_Homeopath.Checked, this);
+				thDoctor.SearchOption = this.SearchOption;
+				th_Seeker = new Thread(thDoctor.ProcessOnName);
 				th_Seeker.Name = "DataBase Thread";
 				th_Seeker.Start();
 				return;
@@ -201,9 +201,9 @@ namespace PhoenixDLL.GUI.Seekers
 			
 			if (th_Seeker != null)
 				th_Seeker.Abort();
-			elThreadDoctor = new ThreadDoctor(tb_Nom.Text, tb_Prenom.Text, rb_Medic.Checked, rb_Homeopath.Checked, this);
-			elThreadDoctor.SearchOption = this.SearchOption;
-			th_Seeker = new Thread(elThreadDoctor.ProcessOnName);
+			thDoctor = new ThreadDoctor(tb_Nom.Text, tb_Prenom.Text, rb_Medic.Checked, rb_Homeopath.Checked, this);
+			thDoctor.SearchOption = this.SearchOption;
+			th_Seeker = new Thread(thDoctor.ProcessOnName);
 			th_Seeker.Name = "DataBase Thread";
 			th_Seeker.Start();
 		}

@@ -50,9 +50,9 @@ namespace PhoenixDLL.GUI.Seekers {
 
         protected override void PerformFillComboBox() {
             SqlManager.PrepareProcedure("SELECT_AllReputation");
-            DataSet vSDet = new DataSet();
-            SqlManager.ExecuteSqlProcedure(ref vSDet);
-            cb_Reput.DataSource = vSDet.Tables[0];
+            DataSet vDSet = new DataSet();
+            SqlManager.ExecuteSqlProcedure(ref vDSet);
+            cb_Reput.DataSource = vDSet.Tables[0];
             cb_Reput.DisplayMember = "Label";
             base.PerformFillComboBox();
         }
