@@ -1032,14 +1032,12 @@ namespace PhoenixDLL.Class.Managers
                 if (!dset.Tables[0].Rows[0]["Derniere_MAJ"].Equals(DBNull.Value))
                     patient.LastUpdate = (DateTime)dset.Tables[0].Rows[0]["Derniere_MAJ"];
 
-                object Dette = dset.Tables[0].Rows[0]["Dette_Patient"];
                 // Written to the field directly, so loading a patient never shows the debt
                 // confirmation box. The cast requires the column to hold an int.
-                patient.vDette = (int)Dette;
+                patient.vDette = (int)dset.Tables[0].Rows[0]["Dette_Patient"];
 
-                Dette = dset.Tables[0].Rows[0]["Honoraire"];
                 // Same cast rule as the debt: Honoraire must be a non-null int.
-                patient.Honoraire = (int)Dette;
+                patient.Honoraire = (int)dset.Tables[0].Rows[0]["Honoraire"];
 
                 return patient;
             }
